@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -31,6 +32,26 @@ namespace proxychange.Tests
         public static void WriteList(params string[] entries)
         {
             File.WriteAllText(Beside("ProxyList.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<ProxyList>" + string.Join("", entries) + "</ProxyList>");
+        }
+
+        /// <summary>Points the roaming application data folder at a new folder holding one Firefox profile; returns its prefs.js.</summary>
+        public static string Profile(string prefs)
+        {
+            string data = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string profile = Path.Combine(data, "Mozilla", "Firefox", "Profiles", "test.default");
+            Directory.CreateDirectory(profile);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", data);
+            File.WriteAllText(Path.Combine(profile, "prefs.js"), prefs);
+            return Path.Combine(profile, "prefs.js");
+        }
+
+        public static void KillAll(string name)
+        {
+            foreach (Process process in Process.GetProcessesByName(name))
+            {
+                process.Kill();
+                process.WaitForExit(5000);
+            }
         }
 
         public static MainForm Open(string argument = "")
