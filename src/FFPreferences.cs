@@ -301,12 +301,12 @@ namespace proxychange
                             continue;
                         }
 
-                        // Removing the line shifts the next line into index i. The loop then
-                        // increments past it, so that line is never checked, and two blank lines
-                        // in a row leave one behind.
+                        // Removing the line shifts the next line into index i, so i is stepped
+                        // back for that line to be checked too.
                         if (strSettingList[i].Equals(""))
                         {
                             strSettingList.RemoveAt(i);
+                            i--;
                         }
                     }
                 }

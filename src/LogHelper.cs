@@ -49,8 +49,7 @@ namespace proxychange
             string strNameOfErrorBackup = "";
             // '[error_[date and time].log
             DateTime now = DateTime.Now;
-            // "hh" is a 12-hour clock with no AM/PM, so morning and evening times look the same.
-            strLog = String.Format("{0} \n {1}", now.ToString("dd:MM:yyyy hh:mm:ss"), strLog);
+            strLog = String.Format("{0} \n {1}", now.ToString("dd:MM:yyyy HH:mm:ss"), strLog);
             StreamWriter sw = null;
             FileInfo fi = new FileInfo(strLogFileName);
             if (fi.Exists)
@@ -60,12 +59,11 @@ namespace proxychange
                 // checked before each write.
                 if (Decimal.Divide(llFileSize, 1048576m) > 100)
                 {
-                    strNameOfErrorBackup = "error_" + now.ToString("dd_MM_yyyy hh_mm_ss") + ".log";
+                    strNameOfErrorBackup = Application.StartupPath + @"\error_" + now.ToString("dd_MM_yyyy HH_mm_ss") + ".log";
                     try
                     {
-                        // strNameOfErrorBackup is a bare file name, so the move goes into the
-                        // current working directory, not the startup folder. Two rotations in the
-                        // same second would clash.
+                        // The backup goes beside error.log. Two rotations in the same second
+                        // would clash.
                         File.Move(strLogFileName, strNameOfErrorBackup);
                     }
                     catch

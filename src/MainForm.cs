@@ -244,9 +244,9 @@ namespace proxychange
 			try{
 			pro = (Proxy) ckListProxies.SelectedItem;
 			RegistryKey Regkey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings",true);
-			// A blank HTTP address means "no proxy". Only in that case is ProxyEnable cleared
-			// here; otherwise enabling is left to Proxies.SetProxy.
-			if(pro.httpProxy.Trim().Equals(""))
+			// A blank HTTP address (BtnSaveClick stores it as ":") means "no proxy". Only in that
+			// case is ProxyEnable cleared here; otherwise enabling is left to Proxies.SetProxy.
+			if(Utilities.convertToAddressAndPort(pro.httpProxy)[0].Trim().Equals(""))
 			{
 				Regkey.SetValue("ProxyEnable",0);
                 pro.useProxy=false;
@@ -416,7 +416,8 @@ namespace proxychange
 					xmlDocument.Load(Application.StartupPath+"\\ProxyList.xml");
 					XmlDocumentFragment xmlDocumentFragment = xmlDocument.CreateDocumentFragment();
 					int newId =0;
-					// strLastIdXml holds the id of the last <Proxy> node read in MainFormLoad.
+					// strLastIdXml holds the id of the last <Proxy> node read in MainFormLoad or saved
+					// here.
 					// TryParse leaves newId at 0 when it fails, which sends control to the random
 					// branch.
 					Int32.TryParse(strLastIdXml,out newId);
@@ -443,6 +444,7 @@ namespace proxychange
 					// which is the order used at the next load.
 					node.InsertAfter(xmlDocumentFragment, node.LastChild);
 					xmlDocument.Save(Application.StartupPath+"\\ProxyList.xml");
+					strLastIdXml = newId.ToString();
 					
 					lblStatus.Text="Saved sucessfull.";
 				}else if(iEventState==2)
@@ -460,6 +462,30 @@ namespace proxychange
 		}
 		
 	
+
+		void RemoveToolStripMenuItemClick(object sender, EventArgs e)
+		{
+			try
+			{
+				int iIndex = ckListProxies.SelectedIndex;
+				if(iIndex<0)
+					return;
+				lstProxies.RemoveAt(iIndex);
+				ckListProxies.Items.RemoveAt(iIndex);
+				
+				//remove from file xml. The file order is the list order, so the node at the same
+				//position is the one removed.
+				xmlDocument.Load(Application.StartupPath+"\\ProxyList.xml");
+				XmlNode node = xmlDocument.DocumentElement;
+				node.RemoveChild(xmlDocument.SelectNodes("/ProxyList/Proxy")[iIndex]);
+				xmlDocument.Save(Application.StartupPath+"\\ProxyList.xml");
+			}catch(Exception ex)
+			{
+				MessageBox.Show("Error in write data");
+				logHelper.logTransaction(ex);
+			}
+			iEventState=-1;
+		}
 
 		void EditToolStripMenuItemClick(object sender, EventArgs e)
 		{	
@@ -918,6 +944,7 @@ namespace proxychange
 			this.removeToolStripMenuItem.Name = "removeToolStripMenuItem";
 			this.removeToolStripMenuItem.Size = new System.Drawing.Size(131, 22);
 			this.removeToolStripMenuItem.Text = "Remove";
+			this.removeToolStripMenuItem.Click += new System.EventHandler(this.RemoveToolStripMenuItemClick);
 			// 
 			// toolStripMenuItem2
 			// 
@@ -929,6 +956,7 @@ namespace proxychange
 			this.applyNowToolStripMenuItem.Name = "applyNowToolStripMenuItem";
 			this.applyNowToolStripMenuItem.Size = new System.Drawing.Size(131, 22);
 			this.applyNowToolStripMenuItem.Text = "Apply now";
+			this.applyNowToolStripMenuItem.Click += new System.EventHandler(this.btnApplyEvent);
 			// 
 			// menuStrip1
 			// 

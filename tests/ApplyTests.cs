@@ -60,6 +60,39 @@ namespace proxychange.Tests
         }
 
         [Fact]
+        public void ApplyNowFromTheListMenuAppliesTheSelectedEntry()
+        {
+            Profile("");
+            KillAll("firefox");
+            WriteList(Entry(7, "office", "proxy.example:8080"));
+            using (MainForm form = Open())
+            {
+                Get<CheckedListBox>(form, "ckListProxies").SelectedIndex = 0;
+                Click(form, "applyNowToolStripMenuItem");
+                Assert.Equal("Applied successfully !", Get<ToolStripStatusLabel>(form, "lblStatus").Text);
+            }
+            Assert.Equal("proxy.example:8080", InternetSettings().GetValue("ProxyServer"));
+        }
+
+        [Fact]
+        public void EntrySavedWithABlankHttpBoxTurnsTheProxyOffInAllThree()
+        {
+            string prefs = Profile("user_pref(\"network.proxy.type\", 1);");
+            KillAll("firefox");
+            InternetSettings().SetValue("ProxyEnable", 1);
+            Registry.CurrentUser.OpenSubKey("Software\\DownloadManager", true).SetValue("UseHttpProxy", 1);
+            WriteList(Entry(7, "none", ":"));
+            using (MainForm form = Open())
+            {
+                Get<CheckedListBox>(form, "ckListProxies").SelectedIndex = 0;
+                Click(form, "btnApply");
+            }
+            Assert.Equal(0, InternetSettings().GetValue("ProxyEnable"));
+            Assert.Equal(0, Registry.CurrentUser.OpenSubKey("Software\\DownloadManager").GetValue("UseHttpProxy"));
+            Assert.Contains("user_pref(\"network.proxy.type\", 0);", File.ReadAllText(prefs));
+        }
+
+        [Fact]
         public void UsingThePacFileSetsAutoConfigAndRestartsBothBrowsers()
         {
             string prefs = Profile("user_pref(\"network.proxy.type\", 1);\n");

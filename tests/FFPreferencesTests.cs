@@ -32,6 +32,19 @@ namespace proxychange.Tests
         }
 
         [Fact]
+        public void EveryLineAfterABlankLineIsCheckedAndBlankLinesGo()
+        {
+            string prefs = Profile("// Mozilla User Preferences\n\nuser_pref(\"network.proxy.http\",\" old.example\");\n\n\nuser_pref(\"network.proxy.type\", 0);\n");
+            FFPreferences.setProxy("proxy.example:8080", "");
+            string[] lines = File.ReadAllText(prefs).Split('\n');
+            Assert.Equal("user_pref(\"network.proxy.http\",\" proxy.example\");", lines[1]);
+            Assert.Equal("user_pref(\"network.proxy.type\", 1);", lines[2]);
+            Assert.DoesNotContain("", lines);
+            Assert.Single(lines, line => line.Contains("\"network.proxy.http\""));
+            Assert.Single(lines, line => line.Contains("\"network.proxy.type\""));
+        }
+
+        [Fact]
         public void NoProxyTurnsTheProxyOffAndBlanksTheHosts()
         {
             string prefs = Profile("user_pref(\"network.proxy.http\",\" old.example\");\nuser_pref(\"network.proxy.type\", 1);");

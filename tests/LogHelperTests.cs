@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 using static proxychange.Tests.Helpers;
 
@@ -10,11 +11,27 @@ namespace proxychange.Tests
         [Fact]
         public void LogGoesIntoErrorLogBesideTheExeWithTheTime()
         {
-            string stamp = DateTime.Now.ToString("dd:MM:yyyy");
+            DateTime before = DateTime.Now;
             logHelper.logTransaction("proxy list unreadable");
             string log = File.ReadAllText(Beside("error.log"));
-            Assert.Contains(stamp, log);
-            Assert.Contains("proxy list unreadable", log);
+            Assert.Contains(" \n proxy list unreadable", log);
+            // A 24-hour clock: at 14:05 the entry reads 14:05, not 02:05.
+            Assert.True(log.Contains(before.ToString("dd:MM:yyyy HH:mm")) || log.Contains(DateTime.Now.ToString("dd:MM:yyyy HH:mm")));
+        }
+
+        [Fact]
+        public void LogPast100MegabytesIsRenamedBesideItAndANewOneBegun()
+        {
+            using (FileStream big = File.Create(Beside("error.log")))
+                big.SetLength(101L * 1048576);
+            foreach (string old in Directory.GetFiles(Application.StartupPath, "error_*.log"))
+                File.Delete(old);
+            logHelper.logTransaction("after rotation");
+            string backup = Assert.Single(Directory.GetFiles(Application.StartupPath, "error_*.log"));
+            Assert.Equal(101L * 1048576, new FileInfo(backup).Length);
+            File.Delete(backup);
+            Assert.Contains("after rotation", File.ReadAllText(Beside("error.log")));
+            Assert.True(new FileInfo(Beside("error.log")).Length < 1000);
         }
 
         [Fact]

@@ -86,7 +86,33 @@ namespace proxychange.Tests
                 Assert.Equal("home.example:3128", added["ftpProxy"].InnerText);
 
                 Assert.Equal(new[] { "No data to save" }, Answer(DialogResult.OK, () => Click(form, "btnSave")));
+
+                Click(form, "aaToolStripMenuItem");
+                Get<TextBox>(form, "txtNameProxy").Text = "spare";
+                Click(form, "btnSave");
+                xml.Load(Beside("ProxyList.xml"));
+                Assert.Equal("9", xml.SelectSingleNode("/ProxyList/Proxy[3]/id").InnerText);
             }
+        }
+
+        [Fact]
+        public void RemoveTakesTheEntryOutOfTheListAndProxyListXml()
+        {
+            WriteList(Entry(7, "office", "proxy.example:8080"), Entry(8, "home", "home.example:3128"), Entry(9, "spare", "spare.example:1"));
+            using (MainForm form = Open())
+            {
+                Get<CheckedListBox>(form, "ckListProxies").SelectedIndex = 1;
+                Click(form, "removeToolStripMenuItem");
+            }
+            using (MainForm form = Open())
+                Assert.Equal(new[] { "office", "spare" }, Get<CheckedListBox>(form, "ckListProxies").Items.Cast<object>().Select(o => o.ToString()));
+        }
+
+        [Fact]
+        public void HelpChmLiesBesideTheExe()
+        {
+            string chm = Path.Combine(Path.GetDirectoryName(new Uri(typeof(MainForm).Assembly.CodeBase).LocalPath), "help.chm");
+            Assert.Equal("ITSF", System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(chm), 0, 4));
         }
 
         [Fact]
