@@ -64,7 +64,7 @@ namespace proxychange.Tests
 
         public static void Click(object owner, string field)
         {
-            object item = owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+            object item = Get<object>(owner, field);
             if (item is ToolStripItem)
                 ((ToolStripItem)item).PerformClick();
             else
