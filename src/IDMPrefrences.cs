@@ -15,7 +15,7 @@ namespace proxychange
             {
                 // The key is opened writable. If the download manager has never created it,
                 // nothing is written and false is returned.
-                RegistryKey regkey = Registry.CurrentUser.OpenSubKey(@"Software\DownloadManager", true);
+                using (RegistryKey regkey = Registry.CurrentUser.OpenSubKey(@"Software\DownloadManager", true))
                 if (regkey != null)
                 {
                     if (proxy.useProxy)

@@ -262,6 +262,7 @@ namespace proxychange
              // effect over the manual proxy. The false argument means no exception is thrown when
              // the value is absent.
              Regkey.DeleteValue("AutoConfigURL", false);  // delete if exist
+             Regkey.Close();
 
 			Proxies.SetProxy(pro.httpProxy,pro.addressNotUseProxy);
 			lblStatus.Text="Applied successfully !";
@@ -583,10 +584,10 @@ namespace proxychange
 					string strTemp = "";
 					try
 					{
-						// This reads `return "PROXY a:1; b:2";`. The text between the first pair
-						// of quotes, minus PROXY, is "a:1; b:2". Splitting on ';' gives "a:1" and
-						// " b:2". The leading space is kept in the list, and the writer trims it
-						// again on save.
+						// This reads `return "PROXY a:1; PROXY b:2";`. The text between the first
+						// pair of quotes, minus each PROXY, is "a:1;  b:2". Splitting on ';' gives
+						// "a:1" and "  b:2". The leading spaces are kept in the list, and the
+						// writer trims them again on save.
 						string[] strArry1 = lstLine[i].Split('"');
 						strTemp = strArry1[1];
 						strTemp = strTemp.Replace("PROXY", "").Trim();
@@ -642,12 +643,12 @@ namespace proxychange
 				// written before the PROXY return, so they are checked first.
 				strFileContent = strFileContent + "if (shExpMatch(url,\"" + lstUrlNotUseProxyAuto.Items[i].ToString().Trim() + "\")) {return \"DIRECT\";}\n";
 			}
-			// The proxies are joined into one PROXY directive, separated by "; ". With a:1 and b:2
-			// the line becomes return "PROXY a:1; b:2";.
+			// Each proxy gets its own PROXY keyword, separated by "; ". With a:1 and b:2 the line
+			// becomes return "PROXY a:1; PROXY b:2";.
 			strFileContent = strFileContent + "return \"PROXY";
 			for (int i = 0; i < lstProxyAuto.Items.Count; i++)
 			{
-				strFileContent = strFileContent + " "+ lstProxyAuto.Items[i].ToString().Trim() + ";";
+				strFileContent = strFileContent + (i > 0 ? " PROXY " : " ") + lstProxyAuto.Items[i].ToString().Trim() + ";";
 			}
 			// Only the trailing ';' after the last proxy is removed. With no proxies the string
 			// ends in "PROXY" and nothing is cut.
@@ -710,13 +711,15 @@ namespace proxychange
 			try
 			{
 				RegistryKey Regkey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings", true);
-				// The registry value and the Firefox preference at 657 are two URL spellings of
-				// c:\windows\proxy.pac. The PAC file is therefore only picked up when it sits at
-				// that path.
-				Regkey.SetValue("AutoConfigURL", "file://c:/windows/proxy.pac");
+				// The registry value and the Firefox preference below are two URL spellings of
+				// the proxy.pac that BtnSaveEditAutoClick writes in the Windows directory, for
+				// c:\windows file://c:/windows/proxy.pac and file:///c|/windows/proxy.pac.
+				string strPathPAC = Utilities.getWindowDirectory().Replace('\\', '/') + "/proxy.pac";
+				Regkey.SetValue("AutoConfigURL", "file://" + strPathPAC);
 				// Manual proxying is switched off so the browser follows the PAC script rather
 				// than the manual ProxyEnable setting.
 				Regkey.SetValue("ProxyEnable", 0);
+				Regkey.Close();
 				if (Utilities.checkIEOpened())
 				{
 					if (MessageBox.Show("Do you want to restart InternetExplorer now?", "Proxy change", MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -744,7 +747,7 @@ namespace proxychange
 							lblStatus.Text = "The FireFox need restart to apply new setting!";
 						}
 					}
-                    FFPreferences.setPacFile("file:///c|/windows/proxy.pac");
+                    FFPreferences.setPacFile("file:///" + strPathPAC.Replace(':', '|'));
 					lblStatus.Text = "Apply PAC setting success !";
 				}
 			}
@@ -1151,7 +1154,7 @@ namespace proxychange
 			// txtSOCKSPort
 			// 
 			this.txtSOCKSPort.Location = new System.Drawing.Point(480, 193);
-			this.txtSOCKSPort.MaxLength = 4;
+			this.txtSOCKSPort.MaxLength = 5;
 			this.txtSOCKSPort.Name = "txtSOCKSPort";
 			this.txtSOCKSPort.Size = new System.Drawing.Size(59, 20);
 			this.txtSOCKSPort.TabIndex = 12;
@@ -1159,7 +1162,7 @@ namespace proxychange
 			// txtGopherPort
 			// 
 			this.txtGopherPort.Location = new System.Drawing.Point(480, 167);
-			this.txtGopherPort.MaxLength = 4;
+			this.txtGopherPort.MaxLength = 5;
 			this.txtGopherPort.Name = "txtGopherPort";
 			this.txtGopherPort.Size = new System.Drawing.Size(59, 20);
 			this.txtGopherPort.TabIndex = 10;
@@ -1167,7 +1170,7 @@ namespace proxychange
 			// txtFTPPort
 			// 
 			this.txtFTPPort.Location = new System.Drawing.Point(480, 141);
-			this.txtFTPPort.MaxLength = 4;
+			this.txtFTPPort.MaxLength = 5;
 			this.txtFTPPort.Name = "txtFTPPort";
 			this.txtFTPPort.Size = new System.Drawing.Size(59, 20);
 			this.txtFTPPort.TabIndex = 8;
@@ -1175,7 +1178,7 @@ namespace proxychange
 			// txtSSLPort
 			// 
 			this.txtSSLPort.Location = new System.Drawing.Point(480, 115);
-			this.txtSSLPort.MaxLength = 4;
+			this.txtSSLPort.MaxLength = 5;
 			this.txtSSLPort.Name = "txtSSLPort";
 			this.txtSSLPort.Size = new System.Drawing.Size(59, 20);
 			this.txtSSLPort.TabIndex = 6;
@@ -1183,7 +1186,7 @@ namespace proxychange
 			// txtHttpPort
 			// 
 			this.txtHttpPort.Location = new System.Drawing.Point(480, 61);
-			this.txtHttpPort.MaxLength = 4;
+			this.txtHttpPort.MaxLength = 5;
 			this.txtHttpPort.Name = "txtHttpPort";
 			this.txtHttpPort.Size = new System.Drawing.Size(59, 20);
 			this.txtHttpPort.TabIndex = 3;
@@ -1658,10 +1661,12 @@ namespace proxychange
 		{
 			// Minimizing sends the window to the tray; double-clicking the tray icon restores it.
 			if (FormWindowState.Minimized == this.WindowState)
+			{
 				this.Hide();
-            myNotify.BalloonTipText = "I'm hide here. Double  click to show me up slightly!";
-            myNotify.BalloonTipTitle = "Proxy change";
-            myNotify.ShowBalloonTip(1);
+				myNotify.BalloonTipText = "I'm hide here. Double  click to show me up slightly!";
+				myNotify.BalloonTipTitle = "Proxy change";
+				myNotify.ShowBalloonTip(1);
+			}
         }
 		
 		void MyNotifyMouseDoubleClick(object sender, MouseEventArgs e)

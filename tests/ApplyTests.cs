@@ -112,9 +112,10 @@ namespace proxychange.Tests
                         Answer(DialogResult.Yes, () => Click(form, "btnUsingAuto")));
                     Assert.Equal("Apply PAC setting success !", Get<ToolStripStatusLabel>(form, "lblStatus").Text);
                 }
-                Assert.Equal("file://c:/windows/proxy.pac", InternetSettings().GetValue("AutoConfigURL"));
+                string pac = Path.Combine(Utilities.getWindowDirectory(), "proxy.pac");
+                Assert.Equal("file://" + pac, InternetSettings().GetValue("AutoConfigURL"));
                 Assert.Equal(0, InternetSettings().GetValue("ProxyEnable"));
-                Assert.Equal("user_pref(\"network.proxy.type\", 2);\nuser_pref(\"network.proxy.autoconfig_url\",\" file:///c|/windows/proxy.pac\");", File.ReadAllText(prefs));
+                Assert.Equal("user_pref(\"network.proxy.type\", 2);\nuser_pref(\"network.proxy.autoconfig_url\",\" file:///" + pac + "\");", File.ReadAllText(prefs));
                 Assert.True(explorer.WaitForExit(5000) && firefox.WaitForExit(5000));
                 Assert.Single(Process.GetProcessesByName("iexplore"));
                 Assert.Single(Process.GetProcessesByName("firefox"));

@@ -39,11 +39,11 @@ namespace proxychange.Tests
 
                 Assert.Equal(new[] { "Success" }, Answer(DialogResult.OK, () => Click(form, "btnSaveEditAuto")));
             }
-            Assert.Equal("function FindProxyForURL(url, host) {\nif (shExpMatch(url,\"intranet.example/*\")) {return \"DIRECT\";}\nreturn \"PROXY a.example:8080; b.example:3128\";\n}",
+            Assert.Equal("function FindProxyForURL(url, host) {\nif (shExpMatch(url,\"intranet.example/*\")) {return \"DIRECT\";}\nreturn \"PROXY a.example:8080; PROXY b.example:3128\";\n}",
                 File.ReadAllText(pac));
             using (MainForm form = Open())
             {
-                Assert.Equal(new[] { "a.example:8080", " b.example:3128" }, Get<ListBox>(form, "lstProxyAuto").Items.Cast<string>());
+                Assert.Equal(new[] { "a.example:8080", "  b.example:3128" }, Get<ListBox>(form, "lstProxyAuto").Items.Cast<string>());
                 Assert.Equal(new[] { "intranet.example/*" }, Get<ListBox>(form, "lstUrlNotUseProxyAuto").Items.Cast<string>());
             }
         }
