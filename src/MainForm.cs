@@ -712,8 +712,8 @@ namespace proxychange
 			{
 				RegistryKey Regkey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings", true);
 				// The registry value and the Firefox preference below are two URL spellings of
-				// the proxy.pac that BtnSaveEditAutoClick writes in the Windows directory, for
-				// c:\windows file://c:/windows/proxy.pac and file:///c|/windows/proxy.pac.
+				// the proxy.pac that BtnSaveEditAutoClick writes in the Windows directory. With
+				// c:\windows they are file://c:/windows/proxy.pac and file:///c|/windows/proxy.pac.
 				string strPathPAC = Utilities.getWindowDirectory().Replace('\\', '/') + "/proxy.pac";
 				Regkey.SetValue("AutoConfigURL", "file://" + strPathPAC);
 				// Manual proxying is switched off so the browser follows the PAC script rather
