@@ -65,7 +65,7 @@ namespace proxychange
 		private MenuStrip menuStrip1;
 		private ToolStripMenuItem applyNowToolStripMenuItem;
 		private ToolStripMenuItem removeToolStripMenuItem;
-		private ToolStripMenuItem aaToolStripMenuItem;
+		private ToolStripMenuItem addNewToolStripMenuItem;
 		private ContextMenuStrip contextMenuStrip1;
 		private TextBox txtAddressNotUseProxy;
 		private CheckBox ckUseForAll;
@@ -370,7 +370,7 @@ namespace proxychange
 				txtSOCKSPort.Text= txtHttpPort.Text;
 			}
 		}
-		void AaToolStripMenuItemClick(object sender, EventArgs e)
+		void AddNewToolStripMenuItemClick(object sender, EventArgs e)
 		{
 			btnSave.Enabled=true;
 			lblStatus.Text="Please enter new content.";
@@ -823,7 +823,7 @@ namespace proxychange
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
 			this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
-			this.aaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.addNewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.editToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.removeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripSeparator();
@@ -919,7 +919,7 @@ namespace proxychange
 			// contextMenuStrip1
 			// 
 			this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-									this.aaToolStripMenuItem,
+									this.addNewToolStripMenuItem,
 									this.editToolStripMenuItem,
 									this.removeToolStripMenuItem,
 									this.toolStripMenuItem2,
@@ -927,12 +927,12 @@ namespace proxychange
 			this.contextMenuStrip1.Name = "contextMenuStrip1";
 			this.contextMenuStrip1.Size = new System.Drawing.Size(132, 98);
 			// 
-			// aaToolStripMenuItem
+			// addNewToolStripMenuItem
 			// 
-			this.aaToolStripMenuItem.Name = "aaToolStripMenuItem";
-			this.aaToolStripMenuItem.Size = new System.Drawing.Size(131, 22);
-			this.aaToolStripMenuItem.Text = "Add new";
-			this.aaToolStripMenuItem.Click += new System.EventHandler(this.AaToolStripMenuItemClick);
+			this.addNewToolStripMenuItem.Name = "addNewToolStripMenuItem";
+			this.addNewToolStripMenuItem.Size = new System.Drawing.Size(131, 22);
+			this.addNewToolStripMenuItem.Text = "Add new";
+			this.addNewToolStripMenuItem.Click += new System.EventHandler(this.AddNewToolStripMenuItemClick);
 			// 
 			// editToolStripMenuItem
 			// 

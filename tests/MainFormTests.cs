@@ -70,7 +70,7 @@ namespace proxychange.Tests
             WriteList(Entry(7, "office", "proxy.example:8080"));
             using (MainForm form = Open())
             {
-                Click(form, "aaToolStripMenuItem");
+                Click(form, "addNewToolStripMenuItem");
                 Get<TextBox>(form, "txtNameProxy").Text = "home";
                 Get<TextBox>(form, "txtHttpProxy").Text = "home.example";
                 Get<TextBox>(form, "txtHttpPort").Text = "3128";
@@ -87,7 +87,7 @@ namespace proxychange.Tests
 
                 Assert.Equal(new[] { "No data to save" }, Answer(DialogResult.OK, () => Click(form, "btnSave")));
 
-                Click(form, "aaToolStripMenuItem");
+                Click(form, "addNewToolStripMenuItem");
                 Get<TextBox>(form, "txtNameProxy").Text = "spare";
                 Click(form, "btnSave");
                 xml.Load(Beside("ProxyList.xml"));
