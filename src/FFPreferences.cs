@@ -57,14 +57,14 @@ namespace proxychange
         /// <param name="strHttpProxy">Http proxy (can have port)</param>
         /// <param name="strSslProxy">Ssl proxy (can have port)</param>
         /// <param name="strFtpProxy">Ftp proxy (can have port)</param>
-        /// <param name="strSopher">Sopher (can have port)</param>
+        /// <param name="strGopherProxy">Gopher proxy (can have port)</param>
         /// <param name="strSOCKSProxy">Sock proxy (can have port)</param>
         /// <param name="strUrlNotUseProxy">All url (or some url) which are not used proxy. Eg: http://localhost or * is skip using proxy for all urls.</param>
         /// <param name="strPACPath">Autoconfig url (automatically configure proxy). Can be http url or local link file</param>
         /// <param name="iProxyType">The type of proxy (0: none, 1: manual, 2: use autoconfig)</param>
         /// <param name="bSameProxy">Use one proxy config for all type of protocol or used each type proxy for each protocol seperate</param>
         /// <returns>Result</returns>
-        public static bool setProxy(string strHttpProxy, string strSslProxy, string strFtpProxy, string strSopher, string strSOCKSProxy, string strUrlNotUseProxy, string strPACPath, int iProxyType, bool bSameProxy)
+        public static bool setProxy(string strHttpProxy, string strSslProxy, string strFtpProxy, string strGopherProxy, string strSOCKSProxy, string strUrlNotUseProxy, string strPACPath, int iProxyType, bool bSameProxy)
         {
             bool bResult = false;
             try
@@ -98,7 +98,7 @@ namespace proxychange
                     // The backup overwrites any earlier prefs_bak.js. Only the state from just
                     // before the last change is kept.
                     fileInfo.CopyTo(strLocation + "\\" + dis[0].Name + "\\prefs_bak.js", true);
-                      bResult = writeSettingFile(strFileName, strHttpProxy, strSslProxy, strFtpProxy, strSopher, strSOCKSProxy, strUrlNotUseProxy, strPACPath, iProxyType, bSameProxy);
+                      bResult = writeSettingFile(strFileName, strHttpProxy, strSslProxy, strFtpProxy, strGopherProxy, strSOCKSProxy, strUrlNotUseProxy, strPACPath, iProxyType, bSameProxy);
                     if (!bResult)
                     {
                         throw new Exception("Can not appy setting proxy for FireFox. Please try again");
@@ -130,14 +130,14 @@ namespace proxychange
         /// <param name="strHttpProxy">Http proxy.</param>
         /// <param name="strSslProxy">Ssl proxy.</param>
         /// <param name="strFtpProxy">Ftp proxy.</param>
-        /// <param name="strSopher">Sopher proxy (gopher protocol).</param>
+        /// <param name="strGopherProxy">Gopher proxy.</param>
         /// <param name="strSOCKSProxy">Sock proxy.</param>
         /// <param name="strUrlNotUseProxy">All url (or some url) which are not used proxy. Eg: http://localhost or * is skip using proxy for all urls.</param>
         /// <param name="strPACFile">Autoconfig url (automatically configure proxy). Can be http url or local link file</param>
         /// <param name="iProxyType">The type of proxy (0: none, 1: manual, 2: use autoconfig)</param>
         /// <param name="bSameProxyForAll">Use one proxy config for all type of protocol or used each type proxy for each protocol seperate</param>
         /// <returns>Result</returns>
-        private static bool writeSettingFile(string strFileName, string strHttpProxy, string strSslProxy, string strFtpProxy, string strSopher, string strSOCKSProxy, string strUrlNotUseProxy, string strPACFile, int iProxyType, bool bSameProxyForAll)
+        private static bool writeSettingFile(string strFileName, string strHttpProxy, string strSslProxy, string strFtpProxy, string strGopherProxy, string strSOCKSProxy, string strUrlNotUseProxy, string strPACFile, int iProxyType, bool bSameProxyForAll)
         {
             bool bResult = false;
             StreamReader sr = null;
@@ -163,8 +163,8 @@ namespace proxychange
                 string strFtpPortProxy = @"user_pref(""network.proxy.ftp_port"", " + Utilities.convertToAddressAndPort(strFtpProxy)[1] + ");";
                 strFtpProxy = @"user_pref(""network.proxy.ftp"",""" + Utilities.convertToAddressAndPort(strFtpProxy)[0] + @""");";
 
-                string strSopherPortProxy = @"user_pref(""network.proxy.gopher_port"", " + Utilities.convertToAddressAndPort(strSopher)[1] + ");";
-                strSopher = @"user_pref(""network.proxy.gopher"","" "+Utilities.convertToAddressAndPort(strSopher)[0]+@""");";
+                string strGopherPortProxy = @"user_pref(""network.proxy.gopher_port"", " + Utilities.convertToAddressAndPort(strGopherProxy)[1] + ");";
+                strGopherProxy = @"user_pref(""network.proxy.gopher"","" "+Utilities.convertToAddressAndPort(strGopherProxy)[0]+@""");";
 
                 string strSockPortProxy = @"user_pref(""network.proxy.socks_port"", " + Utilities.convertToAddressAndPort(strSOCKSProxy)[1] + ");";
                 strSOCKSProxy = @"user_pref(""network.proxy.socks"","" "+Utilities.convertToAddressAndPort(strSOCKSProxy)[0]+@""");";
@@ -192,8 +192,8 @@ namespace proxychange
                 bool bResetSslPortProxy = true;
                 bool bResetFtpProxy = true;
                 bool bResetFtpPortProxy = true;
-                bool bResetSopherProxy = true;
-                bool bResetSopherPortProxy = true;
+                bool bResetGopherProxy = true;
+                bool bResetGopherPortProxy = true;
                 bool bResetSOCKSProxy = true;
                 bool bResetSockPortProxy = true;
                 bool bResetProxyType = true;
@@ -248,14 +248,14 @@ namespace proxychange
                         }
                         if (strSettingList[i].Contains(@"""network.proxy.gopher"""))
                         {
-                            strSettingList[i] = strSopher;
-                            bResetSopherProxy = false;
+                            strSettingList[i] = strGopherProxy;
+                            bResetGopherProxy = false;
                             continue;
                         }
                         if (strSettingList[i].Contains(@"""network.proxy.gopher_port"""))
                         {
-                            strSettingList[i] = strSopherPortProxy;
-                            bResetSopherPortProxy = false;
+                            strSettingList[i] = strGopherPortProxy;
+                            bResetGopherPortProxy = false;
                             continue;
                         }
                         if (strSettingList[i].Contains(@"""network.proxy.socks"""))
@@ -327,10 +327,10 @@ namespace proxychange
                         strSettingList.Add(strFtpProxy);
                     if (bResetFtpPortProxy)
                         strSettingList.Add(strFtpPortProxy);
-                    if (bResetSopherProxy)
-                        strSettingList.Add(strSopher);
-                    if (bResetSopherPortProxy)
-                        strSettingList.Add(strSopherPortProxy);
+                    if (bResetGopherProxy)
+                        strSettingList.Add(strGopherProxy);
+                    if (bResetGopherPortProxy)
+                        strSettingList.Add(strGopherPortProxy);
                     if (bResetSOCKSProxy)
                         strSettingList.Add(strSOCKSProxy);
                     if (bResetSockPortProxy)
