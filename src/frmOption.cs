@@ -10,7 +10,7 @@ namespace proxychange
     /// </summary>
     public class frmOption : Form
     {
-        private CheckBox ckShowWindowWhenStartup;
+        private CheckBox ckHideWindowWhenStartup;
         private CheckBox ckAutoStartup;
         private CheckBox ckCreateShortcut;
         private Button btnClose;
@@ -44,7 +44,7 @@ namespace proxychange
                 // The checkbox caption says "Not show this window at startup", but it is stored
                 // under "show window at startup". Readers of the key must use the checkbox
                 // meaning.
-                INFHelper.WritePrivateProfileString("Change Proxy Setting", "show window at startup", Utilities.convertBoolToString(ckShowWindowWhenStartup.Checked), strConfigFilePath);
+                INFHelper.WritePrivateProfileString("Change Proxy Setting", "show window at startup", Utilities.convertBoolToString(ckHideWindowWhenStartup.Checked), strConfigFilePath);
             }
             catch (Exception ex)
             {
@@ -67,12 +67,12 @@ namespace proxychange
                 string strConfigFilePath = Application.StartupPath + @"\setting.inf";
                 // An empty default means a missing key reads as "". The checkbox then gets
                 // whatever convertStringToBool returns for "".
-                string strCategory = INFHelper.GetIniFileString(strConfigFilePath, "Change Proxy Setting", "create shortcut indesktop", "");
-                ckCreateShortcut.Checked = Utilities.convertStringToBool(strCategory);
-                strCategory = INFHelper.GetIniFileString(strConfigFilePath, "Change Proxy Setting", "auto startup", "");
-                ckAutoStartup.Checked = Utilities.convertStringToBool(strCategory);
-                strCategory = INFHelper.GetIniFileString(strConfigFilePath, "Change Proxy Setting", "show window at startup", "");
-                ckShowWindowWhenStartup.Checked = Utilities.convertStringToBool(strCategory);
+                string strValue = INFHelper.GetIniFileString(strConfigFilePath, "Change Proxy Setting", "create shortcut indesktop", "");
+                ckCreateShortcut.Checked = Utilities.convertStringToBool(strValue);
+                strValue = INFHelper.GetIniFileString(strConfigFilePath, "Change Proxy Setting", "auto startup", "");
+                ckAutoStartup.Checked = Utilities.convertStringToBool(strValue);
+                strValue = INFHelper.GetIniFileString(strConfigFilePath, "Change Proxy Setting", "show window at startup", "");
+                ckHideWindowWhenStartup.Checked = Utilities.convertStringToBool(strValue);
             }
             catch (Exception ex)
             {
@@ -99,7 +99,7 @@ namespace proxychange
         void InitializeComponent()
         {
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.ckShowWindowWhenStartup = new System.Windows.Forms.CheckBox();
+            this.ckHideWindowWhenStartup = new System.Windows.Forms.CheckBox();
             this.ckAutoStartup = new System.Windows.Forms.CheckBox();
             this.ckCreateShortcut = new System.Windows.Forms.CheckBox();
             this.btnClose = new System.Windows.Forms.Button();
@@ -108,7 +108,7 @@ namespace proxychange
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.ckShowWindowWhenStartup);
+            this.groupBox1.Controls.Add(this.ckHideWindowWhenStartup);
             this.groupBox1.Controls.Add(this.ckAutoStartup);
             this.groupBox1.Controls.Add(this.ckCreateShortcut);
             this.groupBox1.Location = new System.Drawing.Point(2, 1);
@@ -117,14 +117,14 @@ namespace proxychange
             this.groupBox1.TabIndex = 0;
             this.groupBox1.TabStop = false;
             // 
-            // ckShowWindowWhenStartup
+            // ckHideWindowWhenStartup
             // 
-            this.ckShowWindowWhenStartup.Location = new System.Drawing.Point(21, 79);
-            this.ckShowWindowWhenStartup.Name = "ckShowWindowWhenStartup";
-            this.ckShowWindowWhenStartup.Size = new System.Drawing.Size(206, 24);
-            this.ckShowWindowWhenStartup.TabIndex = 0;
-            this.ckShowWindowWhenStartup.Text = "Not show this window at startup.";
-            this.ckShowWindowWhenStartup.UseVisualStyleBackColor = true;
+            this.ckHideWindowWhenStartup.Location = new System.Drawing.Point(21, 79);
+            this.ckHideWindowWhenStartup.Name = "ckHideWindowWhenStartup";
+            this.ckHideWindowWhenStartup.Size = new System.Drawing.Size(206, 24);
+            this.ckHideWindowWhenStartup.TabIndex = 0;
+            this.ckHideWindowWhenStartup.Text = "Not show this window at startup.";
+            this.ckHideWindowWhenStartup.UseVisualStyleBackColor = true;
             // 
             // ckAutoStartup
             // 

@@ -18,9 +18,9 @@ namespace proxychange.Tests
                 dialog.Show();
                 Assert.False(Get<CheckBox>(dialog, "ckCreateShortcut").Checked);
                 Assert.True(Get<CheckBox>(dialog, "ckAutoStartup").Checked);
-                Assert.False(Get<CheckBox>(dialog, "ckShowWindowWhenStartup").Checked);
+                Assert.False(Get<CheckBox>(dialog, "ckHideWindowWhenStartup").Checked);
                 Get<CheckBox>(dialog, "ckCreateShortcut").Checked = true;
-                Get<CheckBox>(dialog, "ckShowWindowWhenStartup").Checked = true;
+                Get<CheckBox>(dialog, "ckHideWindowWhenStartup").Checked = true;
                 Click(dialog, "btnClose");
             }
             Assert.Equal("[Change Proxy Setting]\nversion=1.0\ncreate shortcut indesktop=yes\nauto startup=yes\nshow window at startup=yes\n",
