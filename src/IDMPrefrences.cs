@@ -23,16 +23,16 @@ namespace proxychange
                         // Each protocol gets an enable flag as a DWORD and a host as a string. The
                         // port is written with SetValue's inferred kind, so its registry type
                         // follows the type that convertToAddressAndPort returns.
-                        regkey.SetValue("UseHttpProxy", (int)1, RegistryValueKind.DWord);
-                        regkey.SetValue("HttpProxy", (Utilities.convertToAddressAndPort(proxy.httpProxy)[0]), RegistryValueKind.String);
+                        regkey.SetValue("UseHttpProxy", 1, RegistryValueKind.DWord);
+                        regkey.SetValue("HttpProxy", Utilities.convertToAddressAndPort(proxy.httpProxy)[0], RegistryValueKind.String);
                         regkey.SetValue("HttpPort", Utilities.convertToAddressAndPort(proxy.httpProxy)[1]);
 
-                        regkey.SetValue("UseHttpsProxy", (int)1, RegistryValueKind.DWord);
-                        regkey.SetValue("HttpsProxy", (Utilities.convertToAddressAndPort(proxy.sslProxy)[0]), RegistryValueKind.String);
+                        regkey.SetValue("UseHttpsProxy", 1, RegistryValueKind.DWord);
+                        regkey.SetValue("HttpsProxy", Utilities.convertToAddressAndPort(proxy.sslProxy)[0], RegistryValueKind.String);
                         regkey.SetValue("HttpsPort", Utilities.convertToAddressAndPort(proxy.sslProxy)[1]);
 
-                        regkey.SetValue("UseFtpProxy", (int)1, RegistryValueKind.DWord);
-                        regkey.SetValue("FtpProxy", (Utilities.convertToAddressAndPort(proxy.ftpProxy)[0]), RegistryValueKind.String);
+                        regkey.SetValue("UseFtpProxy", 1, RegistryValueKind.DWord);
+                        regkey.SetValue("FtpProxy", Utilities.convertToAddressAndPort(proxy.ftpProxy)[0], RegistryValueKind.String);
                         regkey.SetValue("FtpPort", Utilities.convertToAddressAndPort(proxy.ftpProxy)[1]);
 
                         regkey.SetValue("ExceptionProxyServers", proxy.addressNotUseProxy, RegistryValueKind.String);
@@ -41,9 +41,9 @@ namespace proxychange
                     {
                         // Turning the proxy off clears only the enable flags. The host, port and
                         // exception values stay for the next time it is turned on.
-                        regkey.SetValue("UseHttpProxy", (int)0, RegistryValueKind.DWord);
-                        regkey.SetValue("UseHttpsProxy", (int)0, RegistryValueKind.DWord);
-                        regkey.SetValue("UseFtpProxy", (int)0, RegistryValueKind.DWord);
+                        regkey.SetValue("UseHttpProxy", 0, RegistryValueKind.DWord);
+                        regkey.SetValue("UseHttpsProxy", 0, RegistryValueKind.DWord);
+                        regkey.SetValue("UseFtpProxy", 0, RegistryValueKind.DWord);
                     }
                 }
                 else
