@@ -19,11 +19,9 @@ namespace proxychange
         /// <returns>Result</returns>
         public static bool setPacFile(string strPACPath)
         {
-            bool bResult = false;
             // The ":" placeholders split into an empty address and an empty port, so every manual
             // proxy key is left blank. Type 2 makes Firefox use only the autoconfig URL.
-            bResult = setProxy(":", ":", ":", ":", ":", "", strPACPath, 2, false);
-            return bResult;
+            return setProxy(":", ":", ":", ":", ":", "", strPACPath, 2, false);
         }
         /// <summary>
         /// Clear all proxy.
@@ -31,11 +29,9 @@ namespace proxychange
         /// <returns>Result</returns>
         public static bool noProxy()
         {
-            bool bResult = false;
             // Type 0 turns the proxy off. The ":" placeholders blank the manual host and port
             // keys, and the empty PAC path means the autoconfig key is not touched.
-            bResult = setProxy(":", ":", ":", ":", ":", "", "", 0, true);
-            return bResult;
+            return setProxy(":", ":", ":", ":", ":", "", "", 0, true);
         }
         /// <summary>
         /// Set proxy for firefox
@@ -45,11 +41,9 @@ namespace proxychange
         /// <returns>Result</returns>
         public static bool setProxy(string strHttpProxy, string strUrlNotUseProxy)
         {
-            bool bResult = false;
             // The same host:port is used for all five protocols, and share_proxy_settings is
             // written as true to match.
-            bResult = setProxy(strHttpProxy, strHttpProxy, strHttpProxy, strHttpProxy, strHttpProxy, strUrlNotUseProxy, "", 1, true);
-            return bResult;
+            return setProxy(strHttpProxy, strHttpProxy, strHttpProxy, strHttpProxy, strHttpProxy, strUrlNotUseProxy, "", 1, true);
         }
         /// <summary>
         /// Set proxy setting for firefox.

@@ -178,8 +178,7 @@ namespace proxychange
 		void CkListProxiesSelectedIndexChanged(object sender, EventArgs e)
 		{
 			try{
-				Proxy pro = new Proxy();	
-			pro = (Proxy) ckListProxies.SelectedItem;
+				Proxy pro = (Proxy) ckListProxies.SelectedItem;
                 if (pro == null)
                     return;
 
@@ -613,7 +612,6 @@ namespace proxychange
 		}
 		private void BtnAddAutoClick(object sender, EventArgs e)
 		{
-			bool bReturn = false;
 			try
 			{
 				if (!txtProxyAuto.Text.Trim().Equals(""))
@@ -624,7 +622,6 @@ namespace proxychange
 				{
 					lstUrlNotUseProxyAuto.Items.Add(txtUrlNotUseProxyAuto.Text.Trim());
 				}
-                bReturn = true;
 			}
 			catch (Exception ex)
 			{
